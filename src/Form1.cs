@@ -39,11 +39,9 @@ namespace calcHinge
                         {
                             double dp;
                             for (dp = 0.0; dp < 0.5; dp += 0.01)
-                                bw.Write(calc_at_p(dstart, numFrames - 1, dp) / Math.PI * 180.0);
-                            // The upper half mirrors the lower: the value at dp is 180 minus the
-                            // value at 1-dp.
+                                bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
                             for (; dp <= 1.0; dp += 0.01)
-                                bw.Write(180.0 - (calc_at_p(dstart, numFrames - 1, 1.0 - dp) / Math.PI * 180.0));
+                                bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
                         }
                     }
                     // The garbage collector does not free this unmanaged buffer.
@@ -83,8 +81,8 @@ namespace calcHinge
         }
         unsafe double calc_at_p(double *d, int n, double p)
         {
-            // fidx is a 1-based position centred on each sample; e.g. n=99, p=0.25 gives fidx
-            // 25.25, so res = 0.75*d[24] + 0.25*d[25].
+            // fidx is a 1-based position centred on each sample; e.g. n=100, p=0.25 gives fidx
+            // 25.5, so res = 0.5*d[24] + 0.5*d[25].
             double fidx = .5 + n * p;
             int idx;
             double res;

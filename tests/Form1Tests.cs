@@ -85,6 +85,10 @@ namespace calcHinge
             byte[] bytes = File.ReadAllBytes(table);
             Assert.Equal(100 * sizeof(double), bytes.Length);
             Assert.Equal(10.0, BitConverter.ToDouble(bytes, 0), 1e-9);
+            Assert.Equal(12.5, BitConverter.ToDouble(bytes, 25 * sizeof(double)), 1e-9);
+            Assert.Equal(20.0, BitConverter.ToDouble(bytes, 50 * sizeof(double)), 1e-9);
+            Assert.Equal(27.5, BitConverter.ToDouble(bytes, 75 * sizeof(double)), 1e-9);
+            Assert.Equal(30.0, BitConverter.ToDouble(bytes, 99 * sizeof(double)), 1e-9);
         }
 
         [Fact]
