@@ -38,9 +38,7 @@ namespace calcHinge
                         using (BinaryWriter bw = new BinaryWriter(new FileStream(filenameStr, FileMode.Create)))
                         {
                             double dp;
-                            for (dp = 0.0; dp < 0.5; dp += 0.01)
-                                bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
-                            for (; dp <= 1.0; dp += 0.01)
+                            for (dp = 0.0; dp <= 1.0; dp += 0.01)
                                 bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
                         }
                     }
