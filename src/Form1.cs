@@ -28,22 +28,28 @@ namespace calcHinge
                     // move to first data frame, after header
                     br.BaseStream.Seek(2 * sizeof(int), SeekOrigin.Begin);
                     dstart = d = (double*)Marshal.AllocHGlobal(numFrames * sizeof(double));
-                    for (int i = 0; i < numFrames; i++, d++)
-                        *d = br.ReadDouble();
-                    // Bounds are inclusive, so the last index is numFrames-1.
-                    qSort(dstart, 0, numFrames - 1);
-                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                    try
                     {
-                        filenameStr = saveFileDialog1.FileName;
-                        using (BinaryWriter bw = new BinaryWriter(new FileStream(filenameStr, FileMode.Create)))
+                        for (int i = 0; i < numFrames; i++, d++)
+                            *d = br.ReadDouble();
+                        // Bounds are inclusive, so the last index is numFrames-1.
+                        qSort(dstart, 0, numFrames - 1);
+                        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                         {
-                            double dp;
-                            for (dp = 0.0; dp <= 1.0; dp += 0.01)
-                                bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
+                            filenameStr = saveFileDialog1.FileName;
+                            using (BinaryWriter bw = new BinaryWriter(new FileStream(filenameStr, FileMode.Create)))
+                            {
+                                double dp;
+                                for (dp = 0.0; dp <= 1.0; dp += 0.01)
+                                    bw.Write(calc_at_p(dstart, numFrames, dp) / Math.PI * 180.0);
+                            }
                         }
                     }
-                    // The garbage collector does not free this unmanaged buffer.
-                    Marshal.FreeHGlobal((IntPtr)dstart);
+                    finally
+                    {
+                        // The garbage collector does not free this unmanaged buffer.
+                        Marshal.FreeHGlobal((IntPtr)dstart);
+                    }
                 }
             }
         }
