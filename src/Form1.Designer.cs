@@ -57,13 +57,9 @@ namespace calcHinge
             // 
             // Form1
             // 
-            System.Drawing.Size clientSize;
-            System.Drawing.SizeF scaleDimensions;
-            scaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleDimensions = scaleDimensions;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            clientSize = new System.Drawing.Size(284, 263);
-            this.ClientSize = clientSize;
+            this.ClientSize = new System.Drawing.Size(284, 263);
             this.Controls.Add(this.button1);
             this.Name = "Form1";
             this.Text = "Form1";
