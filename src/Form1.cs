@@ -94,7 +94,7 @@ namespace calcHinge
             {
                 res = *d;
             }
-            else if (fidx >= (double)n) 
+            else if (fidx >= n)
             {
                 res = d[n - 1];
             }
@@ -102,8 +102,7 @@ namespace calcHinge
             {
                 idx = (int)fidx;
                 double ofs = fidx - idx;
-                double ofs1 = (1.0 - ofs);
-                res = ofs1 * d[idx - 1] + ofs * d[idx];
+                res = (1.0 - ofs) * d[idx - 1] + ofs * d[idx];
             }
             return res;
         }
